@@ -1,6 +1,6 @@
 using data;
 using game;
-using kairo.unity.util;
+using bririlin.unity.util;
 using main;
 using java.lang;
 using UnityEngine;

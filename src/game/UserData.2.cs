@@ -1,10 +1,10 @@
 using UnityEngine;
 using main;
 using form;
-using kairo;
-using kairo.unity.form;
-using kairo.unity.ui;
-using kairo.unity.util;
+using bririlin;
+using bririlin.unity.form;
+using bririlin.unity.ui;
+using bririlin.unity.util;
 
 namespace game {
 	public partial class UserData {

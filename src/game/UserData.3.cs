@@ -12,7 +12,7 @@ namespace game {
     /// <summary>
     /// ユーザーデータを格納して、ユーザーが行った処理を保存する。
     /// </summary>
-    public class UserData {
+    public partial class UserData {
 
         /// <summary>
         /// 編集画面の基準X座標

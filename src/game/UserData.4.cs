@@ -1,5 +1,5 @@
-using game.main;
-using game.data;
+using main;
+using data;
 
 using java.io;
 

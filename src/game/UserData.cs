@@ -11,8 +11,8 @@ using java.util;
 using bririlin.unity.util;
 using bririlin.unity.form;
 
-using game.data;
-using game.main;
+using data;
+using main;
 
 namespace game
 {
