@@ -10,6 +10,29 @@ namespace game {
 	public partial class UserData {
 		
 		/// <summary>
+		/// Opens the edit screen: the unlocked formations, the cursors and scroll reset (the
+		/// soccer layout's cursor on kick-off), the menu phase and the pitch view.
+		/// </summary>
+		public void Init_edit( bool isSoccerForm ) {
+			isSoccerForm_ = isSoccerForm;
+			editTest_formation.RemoveAllElements();
+			foreach ( data.FormationData fd in apdat_.formationData_ ) {
+				if ( fd.state_ != 0 ) {
+					editTest_formation.AddElement( fd );
+				}
+			}
+			for ( int i = 0; i < et_cur.Length; i++ ) {
+				et_cur[ i ] = 0;
+			}
+			if ( isSoccerForm ) {
+				et_cur[ 0 ] = 1;
+			}
+			scrollValue_ = 0;
+			ChangeEditPhase( 0, isSoccerForm );
+			SetEditForPos( isSoccerForm );
+		}
+		
+		/// <summary>
 		/// Runs one frame of the edit screen as a state machine on phase_. It returns true only
 		/// when the screen should close, after RemoveNew has run; every other path returns false.
 		/// </summary>

@@ -105,6 +105,47 @@ namespace game {
 
         public const int POPUPMEM_ID_REGARDS_YEAR = 36;
 
+        /// <summary>
+        /// The sponsor window of the edit menu.
+        /// </summary>
+        public const int POPUPMEM_ID_CON_SPONSOR = 40;
+
+        /// <summary>
+        /// The widest gap of offence over defence that GetTeamScore reads, and the widest below.
+        /// </summary>
+        public const int WARP_SUB_MAX = 60;
+
+        public const int WARP_SUB_MIN = -60;
+
+        /// <summary>
+        /// GetTeamScore's table for a gap of 0..WARP_SUB_MAX, each row the value at 0 and at the
+        /// maximum: the base score low and high in hundredths of a goal, then the chances in % to
+        /// halve, double, add 100 and take 100.
+        /// </summary>
+        public static readonly int[][] WARPSUB_BATTLESCORE_PLUS = {
+            new int[] { 50, 150 },
+            new int[] { 250, 450 },
+            new int[] { 20, 5 },
+            new int[] { 10, 25 },
+            new int[] { 10, 30 },
+            new int[] { 10, 5 }
+        };
+
+        /// <summary>
+        /// The same for a gap of WARP_SUB_MIN..0; each row ends on the PLUS row's start, so the
+        /// two tables meet at a gap of 0.
+        /// </summary>
+        public static readonly int[][] WARPSUB_BATTLESCORE_MINUS = {
+            new int[] { 0, 50 },
+            new int[] { 100, 250 },
+            new int[] { 40, 20 },
+            new int[] { 5, 10 },
+            new int[] { 5, 10 },
+            new int[] { 20, 10 }
+        };
+
+        private static UserData instance_;
+
         private main.AppData apdat_;
 
         public GameManager gm_;
@@ -146,6 +187,170 @@ namespace game {
         /// フォーメーションデータリスト
         /// </summary>
         public java.util.Vector editTest_formation;
+
+        public java.util.Vector editTest_gk;
+
+        public java.util.Vector editTest_df;
+
+        public java.util.Vector editTest_mf;
+
+        public java.util.Vector editTest_fw;
+
+        /// <summary>
+        /// The part of an over-long line that SetMemberChangeList moves to a row of its own.
+        /// </summary>
+        public java.util.Vector editTest_temp;
+
+        internal string[] FORMATIONTYPE_STR = { "ﾊﾞﾗﾝｽ", "攻撃的", "守備的" };
+
+        public bririlin.unity.form.FormManager formMan_;
+
+        public bririlin.unity.ui.Canvas canvas_;
+
+        public bool isSoccerForm_;
+
+        /// <summary>
+        /// Frames since the member display mode last changed.
+        /// </summary>
+        public int emdm_cnt;
+
+        public int selectFormationId_;
+
+        /// <summary>
+        /// 0 balance, 1 attack, 2 defence.
+        /// </summary>
+        public int selectFormationType_;
+
+        /// <summary>
+        /// Pixel positions of the 11 starters on the pitch view, from SetEditForPos.
+        /// </summary>
+        public int[][] editForPos_;
+
+        /// <summary>
+        /// What DrawDispPlayer draws, from SetDispPlayerData.
+        /// </summary>
+        private int[] dispPlayerData_ = new int[ 7 ];
+
+        /// <summary>
+        /// 0 league, 1 quest, 2 none.
+        /// </summary>
+        private int matchInfoJoin_;
+
+        public int selectLeagueId_ = -1;
+
+        public int league_teamNum_;
+
+        /// <summary>
+        /// The round being played, 0..league_teamNum_ - 2.
+        /// </summary>
+        public int league_setu_;
+
+        /// <summary>
+        /// A row a slot: [0] points, [1] won, [2] drawn, [3] lost, [4] for, [5] against, [6]
+        /// difference, [7] rank, [8] the slot's team id.
+        /// </summary>
+        public int[][] league_data_;
+
+        /// <summary>
+        /// The pairs of slots of the round.
+        /// </summary>
+        public int[][] league_fightCombi_;
+
+        public int[][] league_fightResult_;
+
+        /// <summary>
+        /// The table order: team id, points, difference.
+        /// </summary>
+        public int[][] league_dispOlder_;
+
+        public int[] retNextBattleData;
+
+        public int selectQmId_ = -1;
+
+        /// <summary>
+        /// The quest opponent to play next.
+        /// </summary>
+        public int battleQmIndex_;
+
+        public int[] temp_param = new int[ 6 ];
+
+        /// <summary>
+        /// The last match's evaluation, 0..1000; 500 for no change.
+        /// </summary>
+        public int game_matchEva_;
+
+        public int game_winConsecutive_;
+
+        public int customer_total_;
+
+        /// <summary>
+        /// Spectators a month, indexed by save_.ints[2].
+        /// </summary>
+        public int[] customer_month_ = new int[ 12 ];
+
+        public int selectSupervisorId_;
+
+        /// <summary>
+        /// The club's record: [1] won, [2] drawn, [3] lost.
+        /// </summary>
+        public int[] testPlayerParam_ = new int[ 4 ];
+
+        /// <summary>
+        /// A row an opponent team: [0] goals for, [1] goals against.
+        /// </summary>
+        public int[][] tPlayBattleRecode_;
+
+        /// <summary>
+        /// The best attendance of a match.
+        /// </summary>
+        public int recordCustomerNum_;
+
+        /// <summary>
+        /// The one instance; a new one, a new game, for each new AppData.
+        /// </summary>
+        public static UserData GetInstance() {
+            if ((instance_ == null) || (instance_.apdat_ != main.AppData.GetInstance())) {
+                instance_ = new UserData();
+            }
+            return instance_;
+        }
+
+        private UserData() {
+            apdat_ = main.AppData.GetInstance();
+            gm_ = new GameManager();
+            formMan_ = bririlin.unity.form.FormManager.GetInstance();
+            canvas_ = bririlin.unity.ui.Canvas.GetInstance();
+            et_cur = new int[7];
+            editTest_category = new Vector();
+            editTest_formation = new Vector();
+            editTest_gk = new Vector();
+            editTest_df = new Vector();
+            editTest_mf = new Vector();
+            editTest_fw = new Vector();
+            editTest_temp = new Vector();
+            editForPos_ = new int[11][];
+            memberPDataist_ = new Vector();
+            foreach (data.PlayerData pd in apdat_.pData_) {
+                if (pd.member_) {
+                    memberPDataist_.AddElement(pd);
+                }
+            }
+            tPlayBattleRecode_ = new int[apdat_.tData_.Length][];
+            for (int i = 0; i < tPlayBattleRecode_.Length; i++) {
+                tPlayBattleRecode_[i] = new int[2];
+            }
+            for (int i = apdat_.formationData_.Length - 1; i >= 0; i--) {
+                if (apdat_.formationData_[i].state_ != 0) {
+                    selectFormationId_ = i;
+                }
+            }
+            MENU_STR = new string[] { "ﾌｫｰﾒｰｼｮﾝ", "ﾒﾝﾊﾞｰ", "ｽﾎﾟﾝｻｰ", "練習", "移籍", "戦績" };
+            HELP_STR = new string[] {
+                "ﾌｫｰﾒｰｼｮﾝと戦術を決めます。", "ｽﾀﾒﾝを入れ替えます。", "ｽﾎﾟﾝｻｰを確認します。",
+                "選手を練習させます。", "移籍の話を確認します。", "これまでの戦績です。"
+            };
+            SetMatchInfoJoin(2);
+        }
 
         /// <summary>
         /// 編集画面を描画する。
@@ -764,6 +969,51 @@ namespace game {
             }
             // Releases the clip set at the top of the method.
             g.PopClip();
+        }
+
+        /// <summary>
+        /// Lays the 11 of the formation under et_cur[1] out on the pitch view above the form's
+        /// VIEW_Y.
+        /// </summary>
+        public void SetEditForPos(bool isSoccerForm) {
+            data.FormationData fd = (data.FormationData)editTest_formation.ElementAt(et_cur[1]);
+            for (int i = 0; i < editForPos_.Length; i++) {
+                editForPos_[i] = MyFormBase.CellPos(fd.formation_[i][0], fd.formation_[i][1], isSoccerForm ? SoccerForm.VIEW_Y : GameForm.VIEW_Y);
+            }
+        }
+
+        /// <summary>
+        /// Keeps what DrawDispPlayer draws: kind, uniform, face, direction, scale, role, frame.
+        /// </summary>
+        public void SetDispPlayerData(int kind, int uniform, int face, int dir, int scale, int role, int frame) {
+            dispPlayerData_ = new int[] { kind, uniform, face, dir, scale, role, frame };
+        }
+
+        /// <summary>
+        /// The player kept by SetDispPlayerData, standing at x, y: its face in the uniform's
+        /// column and the role's row.
+        /// </summary>
+        public void DrawDispPlayer(Graphics g, int x, int y) {
+            g.DrawImage(apdat_.resCom2_.img[dispPlayerData_[2]], x - 6, y - 17, dispPlayerData_[1] * 13, dispPlayerData_[5] * 17, 13, 17);
+        }
+
+        /// <summary>
+        /// A button's frame, a selected one in SC_WINDOW_SELECT, and with touch its touch area.
+        /// </summary>
+        public void Draw_editButton(Graphics g, int x, int y, int w, int h, bool selected, int mode, int index, bool touch, bool isSpml) {
+            g.SetColor(selected ? SubForm.SC_WINDOW_SELECT : SubForm.SC_WINDOW_BLACK);
+            g.DrawRect(x, y, w, h);
+            if (touch) {
+                GameView.AddTouch(g, 23, x, y, w, h, (mode << 16) | index);
+            }
+        }
+
+        /// <summary>
+        /// A frame whose colour changes with cnt.
+        /// </summary>
+        public void Draw_colorRect(Graphics g, int x, int y, int cnt, int w, int h) {
+            g.SetColor(Graphics.GetColorOfRGB(255, cnt % 8 * 32, 0));
+            g.DrawRect(x, y, w, h);
         }
     }
 }

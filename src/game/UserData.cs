@@ -18,6 +18,90 @@ namespace game
 {
 	public partial class UserData
 	{
+		public void SetMatchInfoJoin(int join)
+		{
+			matchInfoJoin_ = join;
+		}
+
+		/// <summary>
+		/// 0 league, 1 quest, 2 none.
+		/// </summary>
+		public int GetMatchInfoJoin()
+		{
+			return matchInfoJoin_;
+		}
+
+		/// <summary>
+		/// Joins the league: a fresh table, one row a slot of matchEnemy_, ranked in slot order.
+		/// </summary>
+		public void League_start(int id)
+		{
+			selectLeagueId_ = id;
+			league_teamNum_ = apdat_.leagueData_[id].matchEnemy_.Length;
+			league_setu_ = 0;
+			league_data_ = new int[league_teamNum_][];
+			league_dispOlder_ = new int[league_teamNum_][];
+			for( int i = 0; i < league_teamNum_; i++ )
+			{
+				league_data_[i] = new int[9];
+				league_data_[i][7] = i + 1;
+				league_data_[i][8] = apdat_.leagueData_[id].matchEnemy_[i];
+				league_dispOlder_[i] = new int[3];
+			}
+			league_fightCombi_ = new int[league_teamNum_ / 2][];
+			league_fightResult_ = new int[league_teamNum_ / 2][];
+			for( int i = 0; i < league_teamNum_ / 2; i++ )
+			{
+				league_fightCombi_[i] = new int[2];
+				league_fightResult_[i] = new int[2];
+			}
+			retNextBattleData = new int[2];
+			SetMatchInfoJoin(0);
+		}
+
+		/// <summary>
+		/// The pairs of slots of round setu by the circle method: slot 0 stays, the others turn
+		/// one place a round, so over rounds 0..n-2 every two slots meet once.
+		/// </summary>
+		public void SetFightCombi(int setu)
+		{
+			int turn = league_teamNum_ - 1;
+			league_fightCombi_[0][0] = 0;
+			league_fightCombi_[0][1] = setu % turn + 1;
+			for( int i = 1; i < league_fightCombi_.Length; i++ )
+			{
+				league_fightCombi_[i][0] = (setu + i) % turn + 1;
+				league_fightCombi_[i][1] = (setu - i + turn) % turn + 1;
+			}
+		}
+
+		public void Qm_start(int id)
+		{
+			selectQmId_ = id;
+			battleQmIndex_ = 0;
+			SetMatchInfoJoin(1);
+		}
+
+		/// <summary>
+		/// Adds n to the club's record of kind: 1 won, 2 drawn, 3 lost.
+		/// </summary>
+		public void AddTestPlayerParam(int kind, int n)
+		{
+			testPlayerParam_[kind] += n;
+		}
+
+		public void AddTPlayBattleRecode(int teamId, int scoreFor, int scoreAgainst)
+		{
+			tPlayBattleRecode_[teamId][0] += scoreFor;
+			tPlayBattleRecode_[teamId][1] += scoreAgainst;
+		}
+
+		public void RecordAddCustomerNum(int num)
+		{
+			if( num > recordCustomerNum_ )
+				recordCustomerNum_ = num;
+		}
+
         //リーグ戦で次に対戦する相手のインデックス取得用の関数
         public int[] GetNextBattleLeagueIndex(int setu)
 		{

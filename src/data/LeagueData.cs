@@ -1,0 +1,66 @@
+using data;
+using game;
+using bririlin.unity.util;
+using main;
+using java.lang;
+using UnityEngine;
+
+namespace data
+{
+	public class LeagueData : BaseData
+	{
+		public string name_;
+		/// <summary>
+		/// Team ids by slot; team 0 is the user's.
+		/// </summary>
+		public int[] matchEnemy_;
+		public int[] matchEnemyNext_;
+		public int userPriOlder_;
+		/// <summary>
+		/// 0 none, 1 took part, 2 third, 3 second, 4 won.
+		/// </summary>
+		public int trophy_;
+		public string execsScript_;
+		public string execsScript2_;
+		public string execsScript3_;
+
+		public LeagueData( string src )
+		{
+			Load( src );
+		}
+
+		/// <summary>
+		/// Columns in order: id, name, matchEnemy (team ids joined by ","), execsScript (first
+		/// win), execsScript2 (win again), execsScript3 (other finish, {0} is the rank).
+		/// </summary>
+		public void Load( string src )
+		{
+			int count = 0;
+			string[] str;
+			string[] list;
+
+			str = StringUtil.Split (src, "\t");
+			id_			= JInteger.ParseInt( str[count++] );
+			name_		= str[count++];
+			list		= StringUtil.Split (str[count++], ",");
+			matchEnemy_	= new int[ list.Length ];
+			for ( int i = 0; i < list.Length; i++ ) {
+				matchEnemy_[ i ] = JInteger.ParseInt( list[ i ] );
+			}
+			matchEnemyNext_	= new int[ matchEnemy_.Length ];
+			execsScript_	= str[count++];
+			execsScript2_	= str[count++];
+			execsScript3_	= str[count++];
+		}
+
+		/// <summary>
+		/// Only raises trophy_; a lower n is ignored.
+		/// </summary>
+		public void SetGetTrophy( int n )
+		{
+			if ( n > trophy_ ) {
+				trophy_ = n;
+			}
+		}
+	};
+}
