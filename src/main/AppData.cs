@@ -189,7 +189,7 @@ namespace main
 		/// </summary>
 		public void DrawVerticalScroll3( Graphics g, int x, int y, int w, int h, int pos, int count, int visible )
 		{
-			g.FillRect( x, y + h * pos / Math.Max( count, 1 ), w, h * Math.Min( visible, count ) / Math.Max( count, 1 ) );
+			g.FillRect( x, y + h * pos / count, w, h * visible / count );
 		}
 
 		public void DrawPositionStatus( Graphics g, int category, int rank, int x, int y )
