@@ -339,9 +339,10 @@ namespace game {
             for (int i = 0; i < tPlayBattleRecode_.Length; i++) {
                 tPlayBattleRecode_[i] = new int[2];
             }
-            for (int i = apdat_.formationData_.Length - 1; i >= 0; i--) {
+            for (int i = 0; i < apdat_.formationData_.Length; i++) {
                 if (apdat_.formationData_[i].state_ != 0) {
                     selectFormationId_ = i;
+                    break;
                 }
             }
             MENU_STR = new string[] { "ﾌｫｰﾒｰｼｮﾝ", "ﾒﾝﾊﾞｰ", "ｽﾎﾟﾝｻｰ", "練習", "移籍", "戦績" };

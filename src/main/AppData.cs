@@ -24,7 +24,7 @@ namespace main
 		/// </summary>
 		public static readonly string[] softLabels_ = {
 			"", "ﾒﾆｭｰ", "戻る", "はい", "いいえ", "閉じる", "表示切替",
-			"ﾍﾞﾝﾁ", "次へ", "前へ", "選択", "詳細", "編集", "決定"
+			"ベンチ", "次へ", "前へ", "選択", "詳細", "編集", "決定"
 		};
 
 		private static AppData instance_;
