@@ -974,12 +974,17 @@ namespace game {
 
         /// <summary>
         /// Lays the 11 of the formation under et_cur[1] out on the pitch view above the form's
-        /// VIEW_Y.
+        /// VIEW_Y. In phase 4 the players on the cells et_cur[2] and et_cur[3] already stand on
+        /// each other's cell, as the swap will leave them.
         /// </summary>
         public void SetEditForPos(bool isSoccerForm) {
             data.FormationData fd = (data.FormationData)editTest_formation.ElementAt(et_cur[1]);
             for (int i = 0; i < editForPos_.Length; i++) {
-                editForPos_[i] = MyFormBase.CellPos(fd.formation_[i][0], fd.formation_[i][1], isSoccerForm ? SoccerForm.VIEW_Y : GameForm.VIEW_Y);
+                int cell = fd.formation_[i][0] * 10 + fd.formation_[i][1];
+                if ((phase_ == 4) && (i > 0)) {
+                    cell = (cell == et_cur[2]) ? et_cur[3] : (cell == et_cur[3]) ? et_cur[2] : cell;
+                }
+                editForPos_[i] = MyFormBase.CellPos(cell / 10, cell % 10, isSoccerForm ? SoccerForm.VIEW_Y : GameForm.VIEW_Y);
             }
         }
 

@@ -51,6 +51,7 @@ namespace Game.Tests
 			Pick( udat, 4, 17, 41 );
 			Assert.Equal( new[] { 4, 1 }, cells[ 1 ] );
 			Assert.Equal( new[] { 1, 7 }, cells[ 9 ] );
+			Assert.Equal( form.MyFormBase.CellPos( 4, 1, form.GameForm.VIEW_Y ), udat.editForPos_[ 1 ] );
 			Assert.Equal( 2, udat.phase_ );
 			// Slot 9 moves to the empty cell (8,8).
 			Pick( udat, 4, 17, 88 );
