@@ -16,10 +16,6 @@ namespace bririlin.unity.ui
 		/// </summary>
 		public int fontSize_ = 12;
 
-		/// <summary>
-		/// Depth of pushed clips; no real clipping is done.
-		/// </summary>
-		private int clipDepth_;
 
 		/// <summary>
 		/// Line "color #RRGGBB".
@@ -71,22 +67,18 @@ namespace bririlin.unity.ui
 		}
 
 		/// <summary>
-		/// Line "clip x y w h". With push the clip depth goes up by one.
+		/// Line "clip x y w h"; no real clipping is done.
 		/// </summary>
 		public void ClipRect(float x, float y, float w, float h, bool push)
 		{
-			if (push)
-				clipDepth_++;
 			Line("clip " + F(x) + " " + F(y) + " " + F(w) + " " + F(h));
 		}
 
 		/// <summary>
-		/// Line "popclip"; the clip depth goes down by one, not below zero.
+		/// Line "popclip".
 		/// </summary>
 		public void PopClip()
 		{
-			if (clipDepth_ > 0)
-				clipDepth_--;
 			Line("popclip");
 		}
 
