@@ -30,5 +30,17 @@ namespace data
 		{
 			return new_;
 		}
+
+		/// <summary>
+		/// The first n fields of a list column as ints; fewer than n throw.
+		/// </summary>
+		protected static int[] ParseInts( string[] list, int n )
+		{
+			int[] values = new int[ n ];
+			for ( int i = 0; i < n; i++ ) {
+				values[ i ] = JInteger.ParseInt( list[ i ] );
+			}
+			return values;
+		}
 	};
 }

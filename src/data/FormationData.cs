@@ -30,7 +30,6 @@ namespace data
 		{
 			int count = 0;
 			string[] str;
-			string[] cell;
 
 			str = StringUtil.Split (src, "\t");
 			id_			= JInteger.ParseInt( str[count++] );
@@ -41,8 +40,7 @@ namespace data
 			new_		= JInteger.ParseInt( str[count++] ) == 1;
 			formation_	= new int[ 11 ][];
 			for ( int i = 0; i < 11; i++ ) {
-				cell = StringUtil.Split (str[count++], ",");
-				formation_[ i ] = new int[]{ JInteger.ParseInt( cell[ 0 ] ), JInteger.ParseInt( cell[ 1 ] ) };
+				formation_[ i ] = ParseInts( StringUtil.Split (str[count++], ","), 2 );
 			}
 		}
 

@@ -47,7 +47,6 @@ namespace data
 		{
 			int count = 0;
 			string[] str;
-			string[] list;
 
 			str = StringUtil.Split (src, "\t");
 			id_			= JInteger.ParseInt( str[count++] );
@@ -55,18 +54,9 @@ namespace data
 			faceImg_	= JInteger.ParseInt( str[count++] );
 			role_		= JInteger.ParseInt( str[count++] );
 			lv_			= JInteger.ParseInt( str[count++] );
-			list		= StringUtil.Split (str[count++], ",");
-			basePhysical_	= new int[ 5 ];
-			paramPhysical_	= new int[ 5 ];
-			for ( int k = 0; k < 5; k++ ) {
-				basePhysical_[ k ]	= JInteger.ParseInt( list[ k ] );
-				paramPhysical_[ k ]	= basePhysical_[ k ];
-			}
-			list		= StringUtil.Split (str[count++], ",");
-			posRank_	= new int[ 4 ];
-			for ( int k = 0; k < 4; k++ ) {
-				posRank_[ k ] = JInteger.ParseInt( list[ k ] );
-			}
+			basePhysical_	= ParseInts( StringUtil.Split (str[count++], ","), 5 );
+			paramPhysical_	= (int[])basePhysical_.Clone();
+			posRank_	= ParseInts( StringUtil.Split (str[count++], ","), 4 );
 			salary_		= JInteger.ParseInt( str[count++] );
 			member_		= JInteger.ParseInt( str[count++] ) == 1;
 			new_		= JInteger.ParseInt( str[count++] ) == 1;

@@ -40,10 +40,7 @@ namespace data
 			id_			= JInteger.ParseInt( str[count++] );
 			name_		= str[count++];
 			list		= StringUtil.Split (str[count++], ",");
-			matchEnemy_	= new int[ list.Length ];
-			for ( int i = 0; i < list.Length; i++ ) {
-				matchEnemy_[ i ] = JInteger.ParseInt( list[ i ] );
-			}
+			matchEnemy_	= ParseInts( list, list.Length );
 			execsScript_	= str[count++];
 			execsScript2_	= str[count++];
 		}
