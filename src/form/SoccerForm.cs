@@ -32,6 +32,32 @@ namespace form
 			UserData.GetInstance().Init_edit( true );
 		}
 
+		/// <summary>
+		/// Half-time: the edit opens again for the second half.
+		/// </summary>
+		public void StartHalfTime()
+		{
+			UserData.GetInstance().gm_.halfTime = true;
+			OpenEdit();
+		}
+
+		/// <summary>
+		/// The match has ended, its score, spectators and scorers set: the view closes and the
+		/// result goes to the club and to the league or quest.
+		/// </summary>
+		public void EndMatch()
+		{
+			UserData udat = UserData.GetInstance();
+			Close();
+			udat.Update_gameParam();
+			if ( udat.GetMatchInfoJoin() == 0 ) {
+				udat.League_update();
+			}
+			else if ( udat.GetMatchInfoJoin() == 1 ) {
+				udat.Qm_update();
+			}
+		}
+
 		public override void Update()
 		{
 			if ( isEdit_ && UserData.GetInstance().Update_edit( true ) ) {

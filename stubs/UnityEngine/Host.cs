@@ -1,12 +1,12 @@
-// Stand-in for the Unity engine, and for the town and match screens that this code base does not
-// hold: it creates the start, calls Start(), then runs one command a line from standard input.
-// The screen commands only pass the typed values to the project's own calls.
+// Stand-in for the Unity engine, and for the match play that this code base does not hold: it
+// creates the start, calls Start(), then runs one command a line from standard input, runs frames
+// and prints. The town and match views start and end the matches; `result` only hands them the
+// typed score, spectators and scorers.
 using System;
 using System.IO;
 using System.Linq;
 
 using data;
-using form;
 using game;
 using main;
 using java.lang;
@@ -102,12 +102,12 @@ namespace UnityEngine
 				Frame( 0 );
 			}
 			else if ( name == "match" ) {
-				Match( apdat, udat, output );
+				int enemy = apdat.frmGame_.StartNextMatch();
+				output.WriteLine( enemy < 0 ? "no match" : "opponent: " + apdat.tData_[ enemy ].name_ );
 				Frame( 0 );
 			}
 			else if ( ( name == "halftime" ) && IsMatchBegun( apdat ) ) {
-				udat.gm_.halfTime = true;
-				apdat.frmSoccer_.OpenEdit();
+				apdat.frmSoccer_.StartHalfTime();
 				Frame( 0 );
 			}
 			else if ( ( name == "result" ) && IsMatchBegun( apdat ) ) {
@@ -117,14 +117,7 @@ namespace UnityEngine
 				for ( int i = 4; i < words.Length; i++ ) {
 					udat.gm_.scorerListUserTeam.AddElement( new JInteger( int.Parse( words[ i ] ) ) );
 				}
-				apdat.frmSoccer_.Close();
-				udat.Update_gameParam();
-				if ( udat.GetMatchInfoJoin() == 0 ) {
-					udat.League_update();
-				}
-				else if ( udat.GetMatchInfoJoin() == 1 ) {
-					udat.Qm_update();
-				}
+				apdat.frmSoccer_.EndMatch();
 				Frame( 0 );
 			}
 			else if ( ( name == "halftime" ) || ( name == "result" ) ) {
@@ -138,36 +131,6 @@ namespace UnityEngine
 		private static bool IsMatchBegun( AppData apdat )
 		{
 			return ( apdat.frmSoccer_ != null ) && apdat.frmSoccer_.IsOpen();
-		}
-
-		/// <summary>
-		/// The next match of the joined league or quest opens the match view over the town view.
-		/// </summary>
-		private static void Match( AppData apdat, UserData udat, TextWriter output )
-		{
-			int enemy = -1;
-			if ( udat.GetMatchInfoJoin() == 0 ) {
-				int[] next = udat.GetNextBattleLeagueIndex( udat.league_setu_ );
-				if ( next != null ) {
-					enemy = apdat.leagueData_[ udat.selectLeagueId_ ].matchEnemy_[ next[ 0 ] ];
-				}
-			}
-			else if ( udat.GetMatchInfoJoin() == 1 ) {
-				enemy = apdat.qmData_[ udat.selectQmId_ ].matchEnemy_[ udat.battleQmIndex_ ];
-			}
-			if ( enemy < 0 ) {
-				output.WriteLine( "no match" );
-				return;
-			}
-			output.WriteLine( "opponent: " + apdat.tData_[ enemy ].name_ );
-			GameManager gm = udat.gm_;
-			gm.teamId_ = new int[] { 0, enemy };
-			gm.score_ = new int[ 2 ];
-			gm.halfTime = false;
-			gm.scorerListUserTeam.RemoveAllElements();
-			apdat.frmSoccer_ = new SoccerForm();
-			apdat.frmGame_.Push( apdat.frmSoccer_ );
-			apdat.frmSoccer_.OpenEdit();
 		}
 	}
 }
