@@ -521,12 +521,12 @@ namespace game {
 						ChangeEditPhase( 6, isSoccerForm );
 					}
 					else if ( apdat_.IsPushSoftLabel( 11 ) ) {
-						// The popup shows the member under the first cursor, et_cur[5], not the
-						// second one. An empty slot leaves playerData_ unset.
+						// The popup shows the member under the second cursor, et_cur[6]. An empty
+						// slot leaves playerData_ unset.
 						FormBase fb = formMan_.GetTopForm();
 						SubForm sf = new SubForm( POPUPMEM_ID_LVUP_PLAYER );
-						int block = et_cur[ 5 ] / 10;
-						int index = et_cur[ 5 ] % 10;
+						int block = et_cur[ 6 ] / 10;
+						int index = et_cur[ 6 ] % 10;
 						java.util.Vector editBlock = editTest_team[ block ];
 						int[] memNum = (int[])editBlock.ElementAt( index );
 						

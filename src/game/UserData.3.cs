@@ -50,8 +50,8 @@ namespace game {
         /// ゲームフェイズ進行状態が 14 の時の編集画面の基準座標
         /// </summary>
         public static readonly int[][] EDIT_POS_MENU_ENE = {
-            new int[] { -224, 154 },
-            new int[] { 8, 154 }
+            new int[] { 8, 154 },
+            new int[] { -224, 154 }
         };
 
         /// <summary>
@@ -442,8 +442,8 @@ namespace game {
                         y = GameUtil.RateConvert(this.phaseCnt_, 4, 8, EDIT_POS_MENU_SOC[1][1], EDIT_POS_MENU_SOC[0][1], true);
                     }
                     else if (this.phase_ == 14) {
-                        // The enemy-info phases move only x. Phase 14 holds at 8, phase 15 slides
-                        // in from -224 to 8, and phase 16 slides back out to -224.
+                        // The enemy-info phases move only x. Phase 15 slides out from 8 to -224,
+                        // phase 14 holds at -224, and phase 16 slides back in to 8.
                         x = EDIT_POS_MENU_ENE[1][0];
                     }
                     else if (this.phase_ == 15) {
@@ -461,7 +461,7 @@ namespace game {
                     }
                     data.TeamData team1 = apdat_.tData_[gm_.teamId_[1]];
                     g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
-                    g.DrawString(team0.name_, w + 81, h + 4, 2);
+                    g.DrawString(team1.name_, w + 81, h + 4, 2);
                     if (this.phase_ == 0) {
                         if (this.et_cur[0] == 1) {
                             // The hint bobs sideways. phaseCnt_ % 16 / 8 * 4 is 0 for counts 0 to

@@ -131,9 +131,18 @@ namespace main
 				|| ( canvas.CheckKeyPulse( Canvas.SOFT2 ) && form.GetRightSoftLabel() == softLabels_[ n ] );
 		}
 
+		/// <summary>
+		/// Opens form over the top form, but below the message windows open at the top, so those
+		/// are read first and in the order they came.
+		/// </summary>
 		public void Push( FormBase form )
 		{
-			FormManager.GetInstance().GetTopForm().Push( form );
+			List<FormBase> forms = FormManager.GetInstance().forms_;
+			int below = forms.Count - 1;
+			while ( ( below > 0 ) && ( forms[ below ] is SubForm sub ) && ( sub.id_ == SubForm.POPUP_ID_MESSAGE ) ) {
+				below--;
+			}
+			forms[ below ].Push( form );
 		}
 
 		/// <summary>
@@ -168,10 +177,13 @@ namespace main
 			Push( new SubForm( SubForm.POPUP_ID_MESSAGE, string.Format( script, arg ) ) );
 		}
 
-		public void DrawWindow2( Graphics g, int w, int y, int type, int viewY )
+		/// <summary>
+		/// The window below the view: h high from viewY.
+		/// </summary>
+		public void DrawWindow2( Graphics g, int w, int h, int type, int viewY )
 		{
 			g.SetColor( Graphics.GetColorOfRGB( 255, 255, 255 ) );
-			g.FillRect( 0, y, w, 240 - y );
+			g.FillRect( 0, viewY, w, h );
 		}
 
 		public void DrawSeb( Graphics g, int x, int y, Sprite seb, Image img, int frame )
@@ -189,7 +201,7 @@ namespace main
 		/// </summary>
 		public void DrawVerticalScroll3( Graphics g, int x, int y, int w, int h, int pos, int count, int visible )
 		{
-			g.FillRect( x, y + h * pos / count, w, h * visible / count );
+			g.FillRect( x, y + h * pos / count, w, h * Math.Min( visible, count ) / count );
 		}
 
 		public void DrawPositionStatus( Graphics g, int category, int rank, int x, int y )
@@ -222,7 +234,7 @@ namespace main
 		/// </summary>
 		public void DrawMoney3( Graphics g, int seb, int num, int x, int y, int type, int type2, int anchor )
 		{
-			g.DrawString( "$" + num.ToString( "#,0" ), x, y, anchor );
+			g.DrawString( "$" + num.ToString( "#,0", System.Globalization.CultureInfo.InvariantCulture ), x, y, anchor );
 		}
 	}
 

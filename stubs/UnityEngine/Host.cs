@@ -101,7 +101,7 @@ namespace UnityEngine
 				udat.Qm_start( int.Parse( words[ 1 ] ) );
 				Frame( 0 );
 			}
-			else if ( name == "match" ) {
+			else if ( ( name == "match" ) && !IsMatchBegun( apdat ) ) {
 				int enemy = apdat.frmGame_.StartNextMatch();
 				output.WriteLine( enemy < 0 ? "no match" : "opponent: " + apdat.tData_[ enemy ].name_ );
 				Frame( 0 );
@@ -122,6 +122,9 @@ namespace UnityEngine
 			}
 			else if ( ( name == "halftime" ) || ( name == "result" ) ) {
 				output.WriteLine( "no match begun" );
+			}
+			else if ( name == "match" ) {
+				output.WriteLine( "match begun" );
 			}
 			else {
 				output.WriteLine( "unknown command: " + string.Join( " ", words ) );

@@ -12,10 +12,12 @@ namespace Game.Tests
 		public void TownEditSwapsTwoMembersByKeys()
 		{
 			// Entry 1 (members), its first-time message closed, the slide to phase 6; then the
-			// keeper and the first defender (slot 1) are picked and swapped.
-			string output = Start.Run( "edit\nright\nok\ndraw\nok\nwait 9\nok\nright\nok\nwait 6\nsoft2\nwait 9\nsoft2\n" );
+			// keeper and the first defender (slot 1) are picked, soft1 opens the second one's details,
+			// and they are swapped.
+			string output = Start.Run( "edit\nright\nok\ndraw\nok\nwait 9\nok\nright\nsoft1\ndraw\nok\nok\nwait 6\nsoft2\nwait 9\nsoft2\n" );
 			UserData udat = UserData.GetInstance();
 			Assert.Contains( System.Array.Find( AppData.GetInstance().eventData_, e => e.id_ == 162 ).text_, output );
+			Assert.Contains( "text2 16 48 " + AppData.GetInstance().pData_[ 1 ].name_ + " Lv" + AppData.GetInstance().pData_[ 1 ].lv_ + "\n", output );
 			Assert.Equal( 1, ( (PlayerData)udat.memberPDataist_.ElementAt( 0 ) ).id_ );
 			Assert.Equal( 0, ( (PlayerData)udat.memberPDataist_.ElementAt( 1 ) ).id_ );
 			Assert.Equal( 0, AppData.GetInstance().frmGame_.state_ );
@@ -62,6 +64,28 @@ namespace Game.Tests
 			Assert.Equal( 1, udat.et_cur[ 2 ] );
 		}
 
+		[Fact]
+		public void FirstSponsorVisitShowsItsMessageFirst()
+		{
+			string output = Start.Run( "edit\nright\nright\nok\ndraw\n" );
+			Assert.EndsWith( "text2 16 48 " + System.Array.Find( AppData.GetInstance().eventData_, e => e.id_ == 163 ).text_ + "\n", output );
+		}
+
+		[Fact]
+		public void SalariesInEnglishKeepTheirCommasOnAnyMachine()
+		{
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Environment.SetEnvironmentVariable( "GAME_LANG", "en" );
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo( "de-DE" );
+			try {
+				Assert.Contains( "$1,100", Start.Run( "edit\nright\nok\nok\nwait 9\nsoft1\nsoft1\nsoft1\nsoft1\ndraw\n" ) );
+			}
+			finally {
+				System.Environment.SetEnvironmentVariable( "GAME_LANG", null );
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
+
 		private static void Pick( UserData udat, int phase, int from, int to )
 		{
 			udat.phase_ = phase;
@@ -80,6 +104,13 @@ namespace Game.Tests
 			Assert.Equal( 1, UserData.GetInstance().et_cur[ 0 ] );
 			Assert.Contains( "前半キックオフ", output );
 			Assert.Contains( "試合開始です!", output );
+			// The top row names the opponent; right slides the menu out from where it rests, and it
+			// stays out while the opponent's info shows.
+			string row = " 158 2 " + AppData.GetInstance().tData_[ 1 ].name_ + "\n";
+			Assert.Contains( "text 115" + row, output );
+			output = Start.Run( "league 0\nmatch\nright\ndraw\nwait 9\ndraw\n" );
+			int resting = output.IndexOf( "text 115" + row );
+			Assert.True( resting >= 0 && resting < output.IndexOf( "text -117" + row ) );
 			Start.Run( "league 0\nmatch\nok\nhalftime\ndraw\nok\n" );
 			Assert.False( AppData.GetInstance().frmSoccer_.isEdit_ );
 			Assert.Contains( "後半キックオフ", Start.Run( "league 0\nmatch\nok\nhalftime\ndraw\n" ) );

@@ -8,7 +8,10 @@ namespace Game.Tests
 		[Fact]
 		public void EditOpensTheMenuAndUnknownCommandsAreAnswered()
 		{
-			string output = Start.Run( "edit\ndraw\nfoo\ntable\n" );
+			// Then the formation grid: two rows of three, all in view.
+			string output = Start.Run( "edit\ndraw\nfoo\ntable\nok\nok\nwait 9\ndraw\n" );
+			Assert.Contains( "fill 0 140 240 100\n", output );
+			Assert.Contains( "fill 221 260 3 59\n", output );
 			foreach ( string entry in game.UserData.GetInstance().MENU_STR ) {
 				Assert.Contains( " 2 " + entry + "\n", output );
 			}
