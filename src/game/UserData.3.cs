@@ -973,12 +973,14 @@ namespace game {
         }
 
         /// <summary>
-        /// Lays the 11 of the formation under et_cur[1] out on the pitch view above the form's
-        /// VIEW_Y. In phase 4 the players on the cells et_cur[2] and et_cur[3] already stand on
-        /// each other's cell, as the swap will leave them.
+        /// Lays the 11 of a formation out on the pitch view above the form's VIEW_Y: while the
+        /// formations are browsed or edited (phases 1 to 5) the one under et_cur[1], otherwise the
+        /// chosen one, so backing out of the list leaves the chosen one in view. In phase 4 the
+        /// players on the cells et_cur[2] and et_cur[3] already stand on each other's cell, as the
+        /// swap will leave them.
         /// </summary>
         public void SetEditForPos(bool isSoccerForm) {
-            data.FormationData fd = (data.FormationData)editTest_formation.ElementAt(et_cur[1]);
+            data.FormationData fd = ((phase_ >= 1) && (phase_ <= 5)) ? (data.FormationData)editTest_formation.ElementAt(et_cur[1]) : apdat_.formationData_[selectFormationId_];
             for (int i = 0; i < editForPos_.Length; i++) {
                 int cell = fd.formation_[i][0] * 10 + fd.formation_[i][1];
                 if ((phase_ == 4) && (i > 0)) {

@@ -65,6 +65,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BackingOutOfTheFormationsKeepsTheChosenOneOnThePitch()
+		{
+			// 4-3-3 is browsed to and the list left with soft2; player 8 stands where 4-4-2 has him.
+			string output = Start.Run( "edit\nok\nok\nwait 9\nright\nsoft2\nwait 10\ndraw\n" );
+			Assert.Equal( 0, UserData.GetInstance().phase_ );
+			Assert.Contains( "text 120 115 2 " + AppData.GetInstance().pData_[ 8 ].name_ + "\n", output );
+		}
+
+		[Fact]
 		public void FirstSponsorVisitShowsItsMessageFirst()
 		{
 			string output = Start.Run( "edit\nright\nright\nok\ndraw\n" );
