@@ -49,7 +49,7 @@ namespace game {
 				
 				if ( phase_ == 0 ) {	// 基本メニュー.
 					if ( isSoccerForm == false ) {
-						if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 							// The menu is three columns wide. Stepping back from column 0 jumps to
 							// column 2 of the same row, for example 3 to 5. Otherwise the cursor
 							// steps back one and wraps over MENU_STR.Length.
@@ -60,7 +60,7 @@ namespace game {
 								et_cur[ 0 ] = ( et_cur[ 0 ] - 1 + MENU_STR.Length ) % MENU_STR.Length;
 							}
 						}
-						if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 							// Stepping forward from column 2 returns to column 0 of the same row,
 							// for example 5 to 3.
 							if ( ( et_cur[ 0 ] ) % 3 == 2 ) {
@@ -70,7 +70,7 @@ namespace game {
 								et_cur[ 0 ] = ( et_cur[ 0 ] + 1 + MENU_STR.Length ) % MENU_STR.Length;
 							}
 						}
-						if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+						if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 							if ( et_cur[ 0 ] == 4 ) {
 								FormBase fb = formMan_.GetTopForm();
 								fb.Push( new SubForm( 53 ) );
@@ -115,13 +115,13 @@ namespace game {
 							et_cur[ 0 ] = 1;
 						}
 						
-						if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 							if ( et_cur[ 0 ] >= 2 ) {
 								et_cur[ 0 ] = 1;
 							}
 						}
 						
-						if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 							if ( et_cur[ 0 ] == 0 ) {
 								et_cur[ 0 ] = 1;
 							}
@@ -129,12 +129,12 @@ namespace game {
 								et_cur[ 0 ] = 2;
 							}
 						}
-						if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 							if ( et_cur[ 0 ] >= 3 ) {
 								et_cur[ 0 ]--;
 							}
 						}
-						if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+						if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 							if ( et_cur[ 0 ] == 1 ) {
 								ChangeEditPhase( 15, isSoccerForm );
 							}
@@ -142,7 +142,7 @@ namespace game {
 								et_cur[ 0 ] ++;
 							}
 						}
-						if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+						if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 							if ( et_cur[ 0 ] == 0 ) {
 								
 								
@@ -178,12 +178,12 @@ namespace game {
 					
 					int oldCur = et_cur[ 1 ];
 					
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						if ( ( et_cur[ 1 ] / 3 ) > 0 ) {
 							et_cur[ 1 ] -= 3;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						// Moving down clamps to the last entry. If the clamp leaves the cursor in
 						// the same row, the move is undone. With size 8, index 7 goes to 10,
 						// clamps to 7, and stays in row 2, so it is restored to 7.
@@ -197,14 +197,14 @@ namespace game {
 							et_cur[ 1 ] = tmpCur;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						if ( ( et_cur[ 1 ] % 3 ) != 0 ) {
 							et_cur[ 1 ]--;
 						}
 					}
 					// Stepping forward can run on into the next row, but never past the last
 					// entry. Stepping back stops at column 0.
-					if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 						et_cur[ 1 ]++;
 						if ( et_cur[ 1 ] >= size ) {
 							et_cur[ 1 ] = size - 1;
@@ -238,7 +238,7 @@ namespace game {
 						}
 					}
 					
-					if ( ( canvas_.CheckKeyPulse( 1048576 ) ) || ( apdat_.IsPushSoftLabel( 13 ) ) ) {
+					if ( ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) || ( apdat_.IsPushSoftLabel( 13 ) ) ) {
 						ChangeEditPhase( 5, isSoccerForm );
 					}
 					else if ( apdat_.IsPushSoftLabel( 2 ) ) {
@@ -253,28 +253,28 @@ namespace game {
 				else if ( phase_ == 2 ) {	// カーソル1決め.
 					// et_cur[2] and et_cur[3] store a cell as tens * 10 + ones, with each digit
 					// from 0 to 8. So 90 and a ones digit of 8 are the grid edges.
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						if ( ( et_cur[ 2 ] / 10 ) > 0 ) {
 							et_cur[ 2 ] -= 10;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						if ( ( et_cur[ 2 ] + 10 ) < 90 ) {
 							et_cur[ 2 ] += 10;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						if ( ( et_cur[ 2 ] % 10 ) != 8 ) {
 							et_cur[ 2 ]++;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 						if ( ( et_cur[ 2 ] % 10 ) != 0 ) {
 							et_cur[ 2 ]--;
 						}
 					}
 					
-					if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+					if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 						// The second cursor starts on the first cell.
 						et_cur[ 3 ] = et_cur[ 2 ];
 						ChangeEditPhase( 3, isSoccerForm );
@@ -284,28 +284,28 @@ namespace game {
 					}
 				}
 				else if ( phase_ == 3 ) {	// カーソル2決め.
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						if ( ( et_cur[ 3 ] / 10 ) > 0 ) {
 							et_cur[ 3 ] -= 10;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						if ( ( et_cur[ 3 ] + 10 ) < 90 ) {
 							et_cur[ 3 ] += 10;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						if ( ( et_cur[ 3 ] % 10 ) != 8 ) {
 							et_cur[ 3 ]++;
 						}
 					}
-					if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 						if ( ( et_cur[ 3 ] % 10 ) != 0 ) {
 							et_cur[ 3 ]--;
 						}
 					}
 					
-					if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+					if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 						data.FormationData fd = (data.FormationData)editTest_formation.ElementAt( et_cur[ 1 ] );
 						int[][] formation = fd.formation_;
 						int[] tmpForm1 = null;
@@ -376,15 +376,15 @@ namespace game {
 					}
 				}
 				else if ( phase_ == 5 ) {	// フォーメーションセット.
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						// Adding 3 before the modulo keeps the type in the range 0 to 2 when
 						// stepping back from 0.
 						et_cur[ 4 ] = ( et_cur[ 4 ] - 1 + 3 ) % 3;
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						et_cur[ 4 ] = ( et_cur[ 4 ] + 1 + 3 ) % 3;
 					}
-					if ( ( canvas_.CheckKeyPulse( 1048576 ) ) || ( apdat_.IsPushSoftLabel( 13 ) ) ) {
+					if ( ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) || ( apdat_.IsPushSoftLabel( 13 ) ) ) {
 						data.FormationData fd = (data.FormationData)editTest_formation.ElementAt( et_cur[ 1 ] );
 						selectFormationId_ = fd.id_;
 						selectFormationType_ = et_cur[ 4 ];
@@ -422,13 +422,13 @@ namespace game {
 					
 					// Every block must hold at least one member, because an empty block makes
 					// Size() zero and the modulo would throw.
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						int blockX = et_cur[ 5 ] / 10;
 						et_cur[ 5 ] = et_cur[ 5 ] % 10;
 						et_cur[ 5 ] = ( ( et_cur[ 5 ] - 1 + editTest_team[ blockX ].Size() ) % ( editTest_team[ blockX ].Size() ) );
 						et_cur[ 5 ] += ( blockX * 10 );
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						int blockX = et_cur[ 5 ] / 10;
 						et_cur[ 5 ] = et_cur[ 5 ] % 10;
 						et_cur[ 5 ] = ( ( et_cur[ 5 ] + 1 + editTest_team[ blockX ].Size() ) % ( editTest_team[ blockX ].Size() ) );
@@ -436,7 +436,7 @@ namespace game {
 					}
 					// Changing block keeps the index but clamps it to the last member of the new
 					// block. For example, index 7 becomes 3 in a block of four.
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						int index = et_cur[ 5 ] % 10;
 						et_cur[ 5 ] = et_cur[ 5 ] / 10;
 						et_cur[ 5 ] = ( ( et_cur[ 5 ] - 1 + editTest_team.Length ) % ( editTest_team.Length ) );
@@ -446,7 +446,7 @@ namespace game {
 						}
 						et_cur[ 5 ] += index;
 					}
-					if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 						int index = et_cur[ 5 ] % 10;
 						et_cur[ 5 ] = et_cur[ 5 ] / 10;
 						et_cur[ 5 ] = ( ( et_cur[ 5 ] + 1 + editTest_team.Length ) % ( editTest_team.Length ) );
@@ -457,7 +457,7 @@ namespace game {
 						et_cur[ 5 ] += index;
 					}
 					
-					if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+					if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 						int[] mem = (int[])editTest_team[ et_cur[ 5 ] / 10 ].ElementAt( et_cur[ 5 ] % 10 );
 						
 						// A mem[2] of -1 marks a slot with no player, and such a slot cannot be
@@ -477,19 +477,19 @@ namespace game {
 					}
 				}
 				else if ( phase_ == 7 ) {	// メンバーチェンジ カーソル2.
-					if ( canvas_.CheckKeyRepeat( 131072 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.UP ) ) {
 						int blockX = et_cur[ 6 ] / 10;
 						et_cur[ 6 ] = et_cur[ 6 ] % 10;
 						et_cur[ 6 ] = ( ( et_cur[ 6 ] - 1 + editTest_team[ blockX ].Size() ) % ( editTest_team[ blockX ].Size() ) );
 						et_cur[ 6 ] += ( blockX * 10 );
 					}
-					if ( canvas_.CheckKeyRepeat( 524288 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.DOWN ) ) {
 						int blockX = et_cur[ 6 ] / 10;
 						et_cur[ 6 ] = et_cur[ 6 ] % 10;
 						et_cur[ 6 ] = ( ( et_cur[ 6 ] + 1 + editTest_team[ blockX ].Size() ) % ( editTest_team[ blockX ].Size() ) );
 						et_cur[ 6 ] += ( blockX * 10 );
 					}
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						int index = et_cur[ 6 ] % 10;
 						et_cur[ 6 ] = et_cur[ 6 ] / 10;
 						et_cur[ 6 ] = ( ( et_cur[ 6 ] - 1 + editTest_team.Length ) % ( editTest_team.Length ) );
@@ -499,7 +499,7 @@ namespace game {
 						}
 						et_cur[ 6 ] += index;
 					}
-					if ( canvas_.CheckKeyRepeat( 262144 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.RIGHT ) ) {
 						int index = et_cur[ 6 ] % 10;
 						et_cur[ 6 ] = et_cur[ 6 ] / 10;
 						et_cur[ 6 ] = ( ( et_cur[ 6 ] + 1 + editTest_team.Length ) % ( editTest_team.Length ) );
@@ -510,7 +510,7 @@ namespace game {
 						et_cur[ 6 ] += index;
 					}
 						
-					if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+					if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 						
 						int[] mem = (int[])editTest_team[ et_cur[ 6 ] / 10 ].ElementAt( et_cur[ 6 ] % 10 );
 						if ( mem[ 2 ] != -1 ) {
@@ -565,10 +565,10 @@ namespace game {
 					}
 				}
 				else if ( phase_ == 14 ) {	// 入れ替わりガイド.
-					if ( canvas_.CheckKeyRepeat( 65536 ) ) {
+					if ( canvas_.CheckKeyRepeat( Canvas.LEFT ) ) {
 						ChangeEditPhase( 16, isSoccerForm );
 					}
-					if ( canvas_.CheckKeyPulse( 1048576 ) ) {
+					if ( canvas_.CheckKeyPulse( Canvas.SELECT ) ) {
 						ChangeEditPhase( 16, isSoccerForm );
 					}
 				}

@@ -67,7 +67,7 @@ namespace UnityEngine
 			string name = words.Length > 0 ? words[ 0 ] : "";
 			int key = Array.IndexOf( new[] { "left", "up", "right", "down", "ok", "soft1", "soft2" }, name );
 			if ( key >= 0 ) {
-				Frame( 65536 << key );
+				Frame( bririlin.unity.ui.Canvas.LEFT << key );
 			}
 			else if ( name == "wait" ) {
 				for ( int i = int.Parse( words[ 1 ] ); i > 0; i-- ) {
