@@ -410,7 +410,7 @@ namespace game {
                         else {
                             this.Draw_editButton(g, w, h, ww, hh, false, 0, i, true, false);
                         }
-                        g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                        g.SetColor(SubForm.SC_WINDOW_BLACK);
                         SubForm.SetFontSize(g, 10);
                         // English strings sit 1 pixel lower to line up in the 20-pixel button.
                         if (bririlin.unity.util.Language.English()) {
@@ -455,12 +455,12 @@ namespace game {
                     w = x + 26;
                     h = y;
                     if (this.et_cur[0] == 0) {
-                        g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_SELECT);
+                        g.SetColor(SubForm.SC_WINDOW_SELECT);
                         g.FillRect(w, h + 2, 164, 17);
                         apdat_.resCom2_.seb[FPT_UPRATE_CENTER].Draw(g, w - 1, h + 10, apdat_.resCom2_.img, -1);
                     }
                     data.TeamData team1 = apdat_.tData_[gm_.teamId_[1]];
-                    g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                    g.SetColor(SubForm.SC_WINDOW_BLACK);
                     g.DrawString(team1.name_, w + 81, h + 4, 2);
                     if (this.phase_ == 0) {
                         if (this.et_cur[0] == 1) {
@@ -509,7 +509,7 @@ namespace game {
                         else {
                             this.Draw_editButton(g, w, h, ww, hh, false, 0, i + 2, true, false);
                         }
-                        g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                        g.SetColor(SubForm.SC_WINDOW_BLACK);
                         SubForm.SetFontSize(g, 10);
                         if (bririlin.unity.util.Language.English()) {
                             g.DrawString(this.MENU_STR[i], w + ww / 2, h + 4 + 1, 2);
@@ -576,7 +576,7 @@ namespace game {
                 // baseline area.
                 apdat_.DrawBox(g, x - 2, y - 11, x - 2 + 213, y - 11 + 22);
                 g.DrawImage(apdat_.resCom2_.img[172], x + 5, y - 0, 0, 0, 16, 21);
-                g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                g.SetColor(SubForm.SC_WINDOW_BLACK);
                 if ((phase_ == 1) || (phase_ == 2) || (phase_ == 3) || (phase_ == 4) || (phase_ == 5) || (phase_ == 12)) {
                     if ((phase_ == 5) || (phase_ == 12)) {
                         string strex = string.Empty;
@@ -683,7 +683,7 @@ namespace game {
                     else {
                         this.Draw_editButton(g, w, h, ww, hh, false, 1, j, isExistNew, true);
                     }
-                    g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                    g.SetColor(SubForm.SC_WINDOW_BLACK);
                     g.DrawString(tempData.name_, w + ww / 2, h + 4, 2);
                     if (tempData.IsNew()) {
                         SubForm.Draw_newMark(g, w + 20, h - 5, this.phaseCnt_);
@@ -776,7 +776,7 @@ namespace game {
                                     }
                                     this.Draw_editButton(g, w, h, ww, hh, false, mode, i * 10 + j, true, isSpml);
                                 }
-                                g.SetColor((bririlin.unity.ui.Color)SubForm.SC_WINDOW_BLACK);
+                                g.SetColor(SubForm.SC_WINDOW_BLACK);
                                 // Only Japanese uses the default font. Other languages shrink to
                                 // 10 points for 4 columns and 8 otherwise, nudged down by 1 or 2
                                 // pixels.
@@ -804,7 +804,7 @@ namespace game {
                                 }
                                 // Limits the face to its 13x17 cell. The PopClip that follows
                                 // restores the outer clip before the bars or text are drawn.
-                                g.ClipRect((float)w, (float)h, 13f, 17f, true);
+                                g.ClipRect(w, h, 13f, 17f, true);
                                 this.SetDispPlayerData(0, this.selectUniform_, pData.faceImg_, 0, 1, pData.role_, 0);
                                 DrawDispPlayer(g, w + 7, h + 16 + 5);
                                 g.PopClip();
@@ -848,11 +848,11 @@ namespace game {
                                 else {
                                     g.DrawImage(apdat_.resCom2_.img[127], w + 0, h, 51, 18, 51, 18);
                                 }
-                                g.ClipRect((float)w, (float)h, 13f, 17f, true);
+                                g.ClipRect(w, h, 13f, 17f, true);
                                 this.SetDispPlayerData(0, this.selectUniform_, pData.faceImg_, 0, 1, pData.role_, 0);
                                 DrawDispPlayer(g, w + 7, h + 16 + 5);
                                 g.PopClip();
-                                g.SetColor((bririlin.unity.ui.Color)Graphics.GetColorOfRGB(208, 237, 246));
+                                g.SetColor(Graphics.GetColorOfRGB(208, 237, 246));
                                 apdat_.DrawPositionStatus(g, category, -1, w + 13 + 2, h + 3);
                                 // The rank value is used directly as the seb[65] frame index.
                                 int rirSt = data.PlayerData.GetPositionRank(category, pData);
@@ -873,11 +873,11 @@ namespace game {
                                 else {
                                     g.DrawImage(apdat_.resCom2_.img[127], w + 0, h, 51, 18, 51, 18);
                                 }
-                                g.ClipRect((float)w, (float)h, 13f, 17f, true);
+                                g.ClipRect(w, h, 13f, 17f, true);
                                 this.SetDispPlayerData(0, this.selectUniform_, pData.faceImg_, 0, 1, pData.role_, 0);
                                 DrawDispPlayer(g, w + 7, h + 16 + 5);
                                 g.PopClip();
-                                g.SetColor((bririlin.unity.ui.Color)Graphics.GetColorOfRGB(208, 237, 246));
+                                g.SetColor(Graphics.GetColorOfRGB(208, 237, 246));
                                 if (editTest_team.Length == 4) {
                                     this.apdat_.DrawLv(g, MyFormBase.LT("Lv"), w + 13 + 2 + 2, h + 3);
                                     // Anchor 4 right-aligns the level against the slot's right
@@ -898,7 +898,7 @@ namespace game {
                                         apdat_.DrawSeb(g, w + ww - 2 - 9 + 1 - 2, h + 4, apdat_.resCom2_.seb[78], apdat_.resCom2_.img[105], 17);
                                     }
                                     else if (AppData.IsLanguageOther()) {
-                                        apdat_.DrawMoney(g, 78, (int)sallay, w + ww - 2 - 9 - 2 + 10, h + 4, 0, 0, 4);
+                                        apdat_.DrawMoney(g, 78, sallay, w + ww - 2 - 9 - 2 + 10, h + 4, 0, 0, 4);
                                     }
                                     else {
                                         bool flag_add = AppData.GetInstance().sysSave_.ints[14] == 1;
@@ -913,7 +913,7 @@ namespace game {
                                             apdat_.DrawMoney3(g, 78, sallay, w + ww - 2 - 9 - 2 + 10 + add, h + 4, 0, 0, 4);
                                         }
                                         else {
-                                            apdat_.DrawMoney(g, 78, (int)sallay, w + ww - 2 - 9 - 2 + 10 + add, h + 4, 0, 0, 4);
+                                            apdat_.DrawMoney(g, 78, sallay, w + ww - 2 - 9 - 2 + 10 + add, h + 4, 0, 0, 4);
                                         }
                                     }
                                 }
@@ -922,18 +922,18 @@ namespace game {
                                         apdat_.DrawNumImage(g, 78, sallay, w + ww - 2 - 2, h + 4, 0, 4);
                                     }
                                     else if (AppData.IsLanguageOther()) {
-                                        apdat_.DrawMoney2(g, 78, (int) sallay, w + ww - 2 - 2, h + 4, -1, 0, 4);
+                                        apdat_.DrawMoney2(g, 78, sallay, w + ww - 2 - 2, h + 4, -1, 0, 4);
                                     }
                                     else {
                                         bool flag_add = AppData.GetInstance().sysSave_.ints[14] == 1;
                                         if (flag_add) {
-                                            apdat_.DrawMoney2(g, 78, (int) sallay, w + ww - 2 - 2 + 2, h + 4, 0, 0, 4);
+                                            apdat_.DrawMoney2(g, 78, sallay, w + ww - 2 - 2 + 2, h + 4, 0, 0, 4);
                                         }
                                         else if (sallay >= 1000) {
-                                            apdat_.DrawMoney2(g, 78, (int)sallay, w + ww - 2 - 2 - 8 + 5, h + 4, -1, 0, 4);
+                                            apdat_.DrawMoney2(g, 78, sallay, w + ww - 2 - 2 - 8 + 5, h + 4, -1, 0, 4);
                                         }
                                         else {
-                                            apdat_.DrawMoney2(g, 78, (int)sallay, w + ww - 2 - 2 - 8 + 3, h + 4, -1, 0, 4);
+                                            apdat_.DrawMoney2(g, 78, sallay, w + ww - 2 - 2 - 8 + 3, h + 4, -1, 0, 4);
                                         }
                                     }
                                 }
