@@ -71,8 +71,7 @@ namespace game {
                                                    };
 
         /// <summary>
-        /// Used in Draw_edit both as an index into resCom2_.seb and as a pixel width. Any new value
-        /// has to suit both uses.
+        /// The cursor sprite's index into resCom2_.seb.
         /// </summary>
         public const int FPT_UPRATE_CENTER = 60;
 
@@ -591,60 +590,56 @@ namespace game {
                         else {
                             strex = "下がり目でﾃﾞｨﾌｪﾝｽします。";
                         }
-                        // POPUPMEM_ID_LVUP_PLAYER is used here only for its value, 28, as the
-                        // text's x offset. That places the text past the 16-pixel icon drawn at x
-                        // + 5.
-                        g.DrawString2(strex, x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                        // The text starts at x + 28, past the 16-pixel icon drawn at x + 5.
+                        g.DrawString2(strex, x + 28, y + 6);
                     }
                     else if (phase_ == 1) {
                         data.FormationData tempData = (data.FormationData)editTest_formation.ElementAt(et_cur[1]);
                         // A formation with flag bit 2 set shows the soft-key editing hint instead
                         // of its own explanation_.
                         if (BitUtil.Check(tempData.flag_, 2)) {
-                            g.DrawString2("左ｿﾌﾄｷｰで編集できます。", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                            g.DrawString2("左ｿﾌﾄｷｰで編集できます。", x + 28, y + 6);
                         }
                         else {
-                            g.DrawString2(tempData.explain_, x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                            g.DrawString2(tempData.explain_, x + 28, y + 6);
                         }
                     }
                     else if (phase_ == 2) {
-                        g.DrawString2("移動元を選択してください。", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                        g.DrawString2("移動元を選択してください。", x + 28, y + 6);
                     }
                     else {
-                        g.DrawString2("移動先を選択してください。", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                        g.DrawString2("移動先を選択してください。", x + 28, y + 6);
                     }
                 }
                 else if (!isSoccerForm) {
                     // Outside soccer mode the help line is indexed directly by the menu cursor, so
                     // HELP_STR needs at least as many entries as MENU_STR.
-                    g.DrawString2(HELP_STR[this.et_cur[0]], x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                    g.DrawString2(HELP_STR[this.et_cur[0]], x + 28, y + 6);
                 }
                 else if (((this.phase_ == 14) || (this.phase_ == 16) || (this.phase_ == 15))) {
-                    g.DrawString2("相手ﾁｰﾑの情報です。", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                    g.DrawString2("相手ﾁｰﾑの情報です。", x + 28, y + 6);
                 }
                 else if (this.et_cur[0] == 0) {
-                    g.DrawString2("相手ﾁｰﾑの情報です。", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                    g.DrawString2("相手ﾁｰﾑの情報です。", x + 28, y + 6);
                 }
                 else if (this.et_cur[0] == 1) {
                     if (!this.gm_.halfTime) {
-                        g.DrawString2("試合開始です!", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                        g.DrawString2("試合開始です!", x + 28, y + 6);
                     }
                     else {
-                        g.DrawString2("後半キックオフです!", x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                        g.DrawString2("後半キックオフです!", x + 28, y + 6);
                     }
                 }
                 else {
                     // Soccer cursor values 2 to 4 map to HELP_STR[0..2], matching the i + 2 offset
                     // used when the buttons are drawn.
-                    g.DrawString2(HELP_STR[this.et_cur[0] - 2], x + POPUPMEM_ID_LVUP_PLAYER, y + 6);
+                    g.DrawString2(HELP_STR[this.et_cur[0] - 2], x + 28, y + 6);
                 }
             }
             // The formation grid is shown in phases 1 to 5 and during the 9, 11 and 12
             // transitions.
             if ((this.phase_ == 1) || (this.phase_ == 9) || (this.phase_ == 11) || (this.phase_ == 12) || (this.phase_ == 2) || (this.phase_ == 3) || (this.phase_ == 4) || (this.phase_ == 5)) {
-                // FPT_UPRATE_CENTER doubles as the formation button width of 60 here, and as the
-                // cursor sprite index into seb elsewhere. Changing the constant moves both.
-                int ww = FPT_UPRATE_CENTER;
+                int ww = 60;
                 int xx = 4;
                 int hh = 18;
                 int yy = 2;
@@ -826,14 +821,13 @@ namespace game {
                                     for (int k = 0; k < 4; k++) {
                                         barW = data.PlayerData.GetPhyParamBarW(pData.paramPhysical_[k], ww - 11);
                                         if (editTest_team.Length == 4) {
-                                            // POPUPMEM_ID_REGARDS_YEAR is used here only for its
-                                            // value, 36, as the source row in img[127]. The four
-                                            // 4-pixel bars come from rows 36, 40, 44 and 48, and
-                                            // the single 6-pixel bar above is taken from row 52.
-                                            g.DrawImage(apdat_.resCom2_.img[127], w + 13, h + 1 + k * 4, 13, POPUPMEM_ID_REGARDS_YEAR + k * 4, barW, 4);
+                                            // The four 4-pixel bars come from rows 36, 40, 44
+                                            // and 48 of img[127], and the single 6-pixel bar
+                                            // above is taken from row 52.
+                                            g.DrawImage(apdat_.resCom2_.img[127], w + 13, h + 1 + k * 4, 13, 36 + k * 4, barW, 4);
                                         }
                                         else {
-                                            g.DrawImage(apdat_.resCom2_.img[127], w + 13, h + 1 + k * 4, 64, POPUPMEM_ID_REGARDS_YEAR + k * 4, barW, 4);
+                                            g.DrawImage(apdat_.resCom2_.img[127], w + 13, h + 1 + k * 4, 64, 36 + k * 4, barW, 4);
                                         }
                                     }
                                 }
