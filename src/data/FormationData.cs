@@ -67,7 +67,7 @@ namespace data
 		}
 
 		/// <summary>
-		/// Gives each of the 11 starters (memberPDataist_[0..10]) the role of its cell in the
+		/// Gives each of the 11 starters (memberPDataList_[0..10]) the role of its cell in the
 		/// selected formation: 0 for the keeper, then [1] 6..8 DF (1), 3..5 MF (2), 0..2 FW (3).
 		/// </summary>
 		public static void UpdateStamemRole()
@@ -75,7 +75,7 @@ namespace data
 			UserData udat = UserData.GetInstance();
 			int[][] formation = AppData.GetInstance().formationData_[ udat.selectFormationId_ ].formation_;
 			for ( int i = 0; i < formation.Length; i++ ) {
-				PlayerData p = (PlayerData)udat.memberPDataist_.ElementAt( i );
+				PlayerData p = (PlayerData)udat.memberPDataList_.ElementAt( i );
 				if ( i == 0 ) {
 					p.role_ = 0;
 				}

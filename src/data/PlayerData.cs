@@ -84,7 +84,7 @@ namespace data
 		/// </summary>
 		public static bool IsExistNew()
 		{
-			java.util.Vector mem = UserData.GetInstance().memberPDataist_;
+			java.util.Vector mem = UserData.GetInstance().memberPDataList_;
 			for ( int i = 0; i < mem.Size(); i++ ) {
 				if ( ( (PlayerData)mem.ElementAt( i ) ).new_ ) {
 					return true;

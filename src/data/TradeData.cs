@@ -38,7 +38,7 @@ namespace data
 		public bool IsPlayerInMember()
 		{
 			PlayerData p = AppData.GetInstance().pData_[ playerId_ ];
-			return UserData.GetInstance().memberPDataist_.IndexOf( p ) != -1;
+			return UserData.GetInstance().memberPDataList_.IndexOf( p ) != -1;
 		}
 	};
 }

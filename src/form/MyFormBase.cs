@@ -37,7 +37,7 @@ namespace form
 		{
 			UserData udat = UserData.GetInstance();
 			for ( int i = 0; i < udat.editForPos_.Length; i++ ) {
-				PlayerData p = (PlayerData)udat.memberPDataist_.ElementAt( i );
+				PlayerData p = (PlayerData)udat.memberPDataList_.ElementAt( i );
 				udat.SetDispPlayerData( 0, udat.selectUniform_, p.faceImg_, 0, 1, p.role_, 0 );
 				udat.DrawDispPlayer( g, udat.editForPos_[ i ][ 0 ], udat.editForPos_[ i ][ 1 ] );
 				g.DrawString( p.name_, udat.editForPos_[ i ][ 0 ], udat.editForPos_[ i ][ 1 ] + 2, 2 );

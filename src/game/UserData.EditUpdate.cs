@@ -532,7 +532,7 @@ namespace game {
 						
 						if ( memNum[ 2 ] != -1 ) { // 選手の場合.
 							int num = memNum[ 2 ];
-							data.PlayerData pd = (data.PlayerData)memberPDataist_.ElementAt( num );
+							data.PlayerData pd = (data.PlayerData)memberPDataList_.ElementAt( num );
 							sf.playerData_ = pd;
 						}
 						
@@ -542,7 +542,7 @@ namespace game {
 				else if ( phase_ == 8 ) {	// スワップ.
 					SetEditForPos( isSoccerForm );
 					if ( phaseCnt_ >= 6 ) {
-						// mem[2] is an index into memberPDataist_. The two players trade places
+						// mem[2] is an index into memberPDataList_. The two players trade places
 						// there and the change list is then rebuilt. After the swap, the first
 						// cursor follows the second.
 						int[] mem = (int[])editTest_team[ et_cur[ 6 ] / 10 ].ElementAt( et_cur[ 6 ] % 10 );
@@ -552,9 +552,9 @@ namespace game {
 							mem1 = (int[])editTest_team[ et_cur[ 5 ] / 10 ].ElementAt( et_cur[ 5 ] % 10 );
 							int memNum2 = mem1[ 2 ];
 							
-							data.PlayerData pd2 = (data.PlayerData)memberPDataist_.ElementAt( memNum2 );
-							memberPDataist_.SetElementAt( memberPDataist_.ElementAt( memNum1 ), memNum2 );
-							memberPDataist_.SetElementAt( pd2, memNum1 );
+							data.PlayerData pd2 = (data.PlayerData)memberPDataList_.ElementAt( memNum2 );
+							memberPDataList_.SetElementAt( memberPDataList_.ElementAt( memNum1 ), memNum2 );
+							memberPDataList_.SetElementAt( pd2, memNum1 );
 							
 							SetMemberChangeList();
 							

@@ -168,7 +168,7 @@ namespace game {
         /// <summary>
         /// Indexed by member id taken from a slot's int[2].
         /// </summary>
-        public java.util.Vector memberPDataist_;
+        public java.util.Vector memberPDataList_;
 
         /// <summary>
         /// Cursor slots: [0] menu, [1] formation, [4] tactic, [5] and [6] lineup slots coded as
@@ -328,10 +328,10 @@ namespace game {
             editTest_fw = new Vector();
             editTest_temp = new Vector();
             editForPos_ = new int[11][];
-            memberPDataist_ = new Vector();
+            memberPDataList_ = new Vector();
             foreach (data.PlayerData pd in apdat_.pData_) {
                 if (pd.member_) {
-                    memberPDataist_.AddElement(pd);
+                    memberPDataList_.AddElement(pd);
                 }
             }
             tPlayBattleRecode_ = new int[apdat_.tData_.Length][];
@@ -753,7 +753,7 @@ namespace game {
                                     memID = datas1[2];
                                 }
                             }
-                            data.PlayerData pData = (data.PlayerData)memberPDataist_.ElementAt(memID);
+                            data.PlayerData pData = (data.PlayerData)memberPDataList_.ElementAt(memID);
                             bool isSpml = false;
                             // Display modes: 0 names, 1 physical bars, 2 position fit, 3 level, 4
                             // salary.

@@ -176,9 +176,9 @@ namespace game
 
 		public void League_resetScore()
 		{
-			for( int i = 0; i < memberPDataist_.Size(); i++ )
+			for( int i = 0; i < memberPDataList_.Size(); i++ )
 			{
-				PlayerData pdata = (PlayerData)memberPDataist_.ElementAt(i);
+				PlayerData pdata = (PlayerData)memberPDataList_.ElementAt(i);
 				pdata.game_goalInLeague_ = 0;
 			}
 
@@ -527,11 +527,11 @@ namespace game
 
 			customer_total_ += apdat_.frmSoccer_.customerNum[0];
 			customer_month_[apdat_.save_.ints[2]] += apdat_.frmSoccer_.customerNum[0];
-			// The first 11 entries of memberPDataist_ are treated as the players in the match, so
+			// The first 11 entries of memberPDataList_ are treated as the players in the match, so
 			// the list needs at least 11.
 			for( int i = 0; i < 11; i++ )
 			{
-				PlayerData player = (PlayerData)(memberPDataist_.ElementAt(i));
+				PlayerData player = (PlayerData)(memberPDataList_.ElementAt(i));
 				player.matchNum_ ++;
 				int num = 0;
                 //選手の試合実績計算部分

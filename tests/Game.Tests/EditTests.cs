@@ -18,8 +18,8 @@ namespace Game.Tests
 			UserData udat = UserData.GetInstance();
 			Assert.Contains( System.Array.Find( AppData.GetInstance().eventData_, e => e.id_ == 162 ).text_, output );
 			Assert.Contains( "text2 16 48 " + AppData.GetInstance().pData_[ 1 ].name_ + " Lv" + AppData.GetInstance().pData_[ 1 ].lv_ + "\n", output );
-			Assert.Equal( 1, ( (PlayerData)udat.memberPDataist_.ElementAt( 0 ) ).id_ );
-			Assert.Equal( 0, ( (PlayerData)udat.memberPDataist_.ElementAt( 1 ) ).id_ );
+			Assert.Equal( 1, ( (PlayerData)udat.memberPDataList_.ElementAt( 0 ) ).id_ );
+			Assert.Equal( 0, ( (PlayerData)udat.memberPDataList_.ElementAt( 1 ) ).id_ );
 			Assert.Equal( 0, AppData.GetInstance().frmGame_.state_ );
 		}
 
