@@ -358,11 +358,10 @@ namespace game {
         /// <param name="isSoccerForm">サッカーモードの描画か？</param>
         public void Draw_edit(bririlin.unity.ui.Graphics g, bool isSoccerForm) {
             data.TeamData team0 = apdat_.tData_[gm_.teamId_[0]];
-            int mx = 0;
-            int x = mx;
-            int y = mx;
-            int w = mx;
-            int h = mx;
+            int x = 0;
+            int y = 0;
+            int w = 0;
+            int h = 0;
             if (isSoccerForm) {
                 h = SoccerForm.VIEW_Y;
                 apdat_.DrawWindow2(g, 240, 240 - SoccerForm.VIEW_Y + 2 + 2, 9, h);
